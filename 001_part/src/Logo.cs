@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class Logo : MonoBehaviour 
+{
+	private float timer;
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		timer += Time.deltaTime;
+		
+		// Loads the main menu once 1.5 seconds have passed.
+		if(timer > 3.0f/2)
+		{
+			Application.LoadLevel("2.MainMenu");
+		}
+	}
+}
