@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DieScript : MonoBehaviour {
+
+	public bool isDied;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Pause : MonoBehaviour {
+
+	public bool isPaused;
+}
