@@ -41,6 +41,7 @@ public class SocialStuff {
 			fbCaption += "Google Play";
 			appUrl = googlePlayUrl;
 			leaderboardID = androidLeaderboardID;
+			PlayGamesPlatform.Activate();
 		}
 		else if(Application.platform == RuntimePlatform.IPhonePlayer){
 			fbCaption += "iTunes";

@@ -28,6 +28,16 @@ public class Tutorial : MonoBehaviour {
 
     }
 
+    void OnGUI() {
+
+        if(isAbout) {
+
+            render();
+
+        }
+
+    }
+
     public void render() {
 
         // Start must have run first, and currentPage must stay within 0..4.
