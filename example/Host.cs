@@ -49,10 +49,10 @@ public class Host
 			case "key": Input.keyDown = Enum.Parse<KeyCode>(w[1]); break;
 			case "click": GUI.click = new Vector2(Number(w[1]), Number(w[2])); break;
 			case "touch":
-				var scripts = Scripts(GameObject.Find(w[1]));
+				var touched = Scripts(GameObject.Find(w[1]));
 				var collider = GameObject.Find(w[2]).GetComponent<Collider2D>();
 				if (collider.enabled)
-					contact = () => Send(scripts, "OnTriggerEnter2D", collider);
+					contact = () => Send(touched, "OnTriggerEnter2D", collider);
 				break;
 			case "move":
 				var t = GameObject.Find(string.Join(" ", w[1..^2])).transform;
@@ -86,16 +86,17 @@ public class Host
 	{
 		Time.deltaTime = frameTime;
 		Time.time += frameTime;
-		Send(Scripts(GameObject.all.ToArray()).Where(started.Add), "Start");
+		var scripts = Scripts(GameObject.all.ToArray());
+		Send(scripts.Where(started.Add), "Start");
 		if (contact != null)
 			contact();
-		Send(Scripts(GameObject.all.ToArray()), "Update");
+		Send(scripts, "Update");
 		if (GUI.click.HasValue)
-			Send(Scripts(GameObject.all.ToArray()), "OnGUI");
+			Send(scripts, "OnGUI");
 		GUI.click = null;
-		Send(Scripts(GameObject.all.ToArray()), "OnGUI");
+		Send(scripts, "OnGUI");
 		GUI.drawn.Clear();
-		Send(Scripts(GameObject.all.ToArray()), "OnGUI");
+		Send(scripts, "OnGUI");
 		Input.keyDown = KeyCode.None;
 		if (Application.levelToLoad != null)
 			Load(Application.levelToLoad);
