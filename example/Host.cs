@@ -123,6 +123,7 @@ public class Host
 	public void Load(string scene)
 	{
 		GameObject.all.Clear();
+		started.Clear();
 		Application.levelToLoad = null;
 		if (scene == "1.Logo")
 			Make("Logo", "Untagged", null, 0, 0, typeof(Logo));
