@@ -188,6 +188,11 @@ public class GameTests
 
 		Assert.DoesNotContain("Sound", Run("touch Spikes PlayerTopBody", "wait 1"));
 		Assert.False(Get<Rigidbody2D>("PlayerTopBody").isKinematic);
+
+		for (int i = 0; i < 200 && !Get<Renderer>("Spikes").enabled; i++)
+			Run("touch StepLooper Step1");
+		Assert.Contains("Sound: explosion", Run("touch Spikes PlayerTopBody"));
+		Assert.True(Get<Rigidbody2D>("PlayerTopBody").isKinematic);
 	}
 
 	[Theory]

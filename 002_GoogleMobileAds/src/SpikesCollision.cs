@@ -93,6 +93,9 @@ public class SpikesCollision : MonoBehaviour
 		if(exploded){
 			//hide spikes
 			gameObject.GetComponent<Renderer>().enabled = false;
+			//an armed part survived: the spikes come back when their step is recycled
+			if(!dead)
+				exploded = false;
 			//wait
 			if(Time.time >= (explodeTimerStart + 0.8f) && explodeTimerStart != 0f && dead){
 				die.isDied = true;

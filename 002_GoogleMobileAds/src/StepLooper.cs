@@ -100,7 +100,7 @@ public class StepLooper : MonoBehaviour {
 	{
 		//get new coordinates of current step
 		rightTransformPos = step.transform.position;
-		rightTransformPos.x = offesetX + Random.Range(pipeMin, pipeMax);
+		rightTransformPos.x = offesetX + (offesetX < 0 ? -1 : 1) * Random.Range(pipeMin, pipeMax);
 		step.transform.position = rightTransformPos;
 
 		//get random number between 1-100
