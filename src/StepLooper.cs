@@ -27,8 +27,8 @@ public class StepLooper : MonoBehaviour {
 
 	Transform tempT;
 
-	private float pipeMax = 0.5f;							//the biggest value of Y coordinate of bonus
-	private float pipeMin = -0.3f;							//the least value of Y coordinate of bonus
+	private float shiftMax = 0.5f;							//the biggest random shift of a step on the X axis
+	private float shiftMin = -0.3f;							//the least random shift of a step on the X axis
 	
 	//Bonuses and percentage arrays
 	private string[] bonuses = new string[]{"Spikes", "Coin", "Shield", "Backpack"};
@@ -51,11 +51,11 @@ public class StepLooper : MonoBehaviour {
 			leftTransformPos = step.transform.Find("StepLeft").transform.position;	//get position of each step
 			// Left steps get x from -3.2 to -4.0 and right steps the mirror, so the gap between
 			// them changes.
-			leftTransformPos.x = -3.5f - Random.Range(pipeMin, pipeMax);			//set up position on X axis so that it is always secluded from the step
+			leftTransformPos.x = -3.5f - Random.Range(shiftMin, shiftMax);			//set up position on X axis so that it is always secluded from the step
 			step.transform.Find("StepLeft").transform.position = leftTransformPos;
 
 			rightTransformPos = step.transform.Find("StepRight").transform.position;//here we also define positions of right steps
-			rightTransformPos.x = 3.5f + Random.Range(pipeMin, pipeMax);
+			rightTransformPos.x = 3.5f + Random.Range(shiftMin, shiftMax);
 			step.transform.Find("StepRight").transform.position = rightTransformPos;
 			
 		}
@@ -96,11 +96,11 @@ public class StepLooper : MonoBehaviour {
 
 	/*  METHODS FOR WORKING WITH BONUSES*/
 	//handle left and right steps and reset coins to be enabled
-	void handleBonuses(Transform step, float offesetX)
+	void handleBonuses(Transform step, float offsetX)
 	{
 		//get new coordinates of current step
 		rightTransformPos = step.transform.position;
-		rightTransformPos.x = offesetX + (offesetX < 0 ? -1 : 1) * Random.Range(pipeMin, pipeMax);
+		rightTransformPos.x = offsetX + (offsetX < 0 ? -1 : 1) * Random.Range(shiftMin, shiftMax);
 		step.transform.position = rightTransformPos;
 
 		//get random number between 1-100
