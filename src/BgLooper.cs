@@ -19,7 +19,7 @@ public class BgLooper : MonoBehaviour
 	void OnTriggerEnter2D(Collider2D other) 
     {
       if (other.tag == "Background") {
-            heightOfBGObject = ((BoxCollider2D)other.GetComponent(typeof(BoxCollider2D))).size.y;
+            heightOfBGObject = other.GetComponent<BoxCollider2D>().size.y;
             pos = other.transform.position;
             // Example: 3 panels of height 10 shift the entered panel down 30 units, beneath the
             // others.

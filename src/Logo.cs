@@ -10,7 +10,7 @@ public class Logo : MonoBehaviour
 		timer += Time.deltaTime;
 		
 		// Loads the main menu once 1.5 seconds have passed.
-		if(timer > 3.0f/2)
+		if(timer > 1.5f)
 		{
 			Application.LoadLevel("2.MainMenu");
 		}

@@ -12,7 +12,7 @@ public class Tutorial : MonoBehaviour {
 
     public void Start() {
 
-        screenRatio = (float)Screen.height / (float)Screen.width;
+        screenRatio = (float)Screen.height / Screen.width;
 
         // Tall artwork is used when height/width is at least 1.6. A 1920x1080 portrait screen
         // gives 1.78 (tall); 1024x768 gives 1.33 (wide).
