@@ -18,7 +18,7 @@ public class CameraTracksPlayer : MonoBehaviour
 		else {
 			player = player_go.transform;
 
-			// The extra 1.5 keeps the camera that much higher relative to the ship than at start.
+			// The extra 1.5 keeps the camera that much higher relative to the player than at start.
 			offsetY = this.transform.position.y - player.position.y + 1.5f;
 		}
 	}
